@@ -42,8 +42,8 @@ namespace Melbelor.ZAF.Math
         /// <summary>
         /// Calculates the peak frequencies for a number of markers given a time series for the marker change data
         /// </summary>
-        /// <param name="lstSamples">Input:: Time series of marker change data</param>
-        /// <param name="dSampleRate">Input:: Sample rate of the data</param>
+        /// <param name="lstSamples">Input: Time series of marker change data</param>
+        /// <param name="dSampleRate">Input: Sample rate of the data</param>
         /// <param name="lstPowers">Output: Power at peak point</param>
         /// <param name="lstFrequencies">Output: Frequency at peak points</param>
         /// <param name="dMaxFrequency">Output: Maximum frequency in the signal</param>
